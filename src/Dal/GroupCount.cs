@@ -1,0 +1,11 @@
+namespace TalteLix.Dal
+{
+    public class GroupCount
+    {
+        #region 构造
+        public GroupCount()
+        { }
+        #endregion
+
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using TalteLix.Model;
+using TalteLix.Dal;
+using TalteLix.Components;
+
+namespace TalteLix
+{
+    public partial class GroupUse : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Session["Type"] != null)
+            {
+                if (!IsPostBack)
+                {                  
+                    DataBind();
+                }
+            }
+            else 
+            {
+                Response.Redirect("default.aspx");
+            }
+        }
+        AspNetPager m_aspnetpage = new AspNetPager();
+        GroupUseInfo mp = new GroupUseInfo();
+        Dal.GroupUse dp = new Dal.GroupUse();
+        static int count = 0;
+        public void DataBind()
+        {
+            m_aspnetpage.result = Request.QueryString["id"];
+            m_aspnetpage.tableName = "GroupUse";
+            m_aspnetpage.condition = "ID";
+            m_aspnetpage.order = "ID";
+            m_aspnetpage.Dcondition = "1";
+            m_aspnetpage.Dresult = "1";
+            DataTable dt = dp.GetOneModel(m_aspnetpage);
+            count = int.Parse(dt.Rows[0]["G_Count"].ToString());
+            DropDownList1.SelectedValue = dt.Rows[0]["G_Day"].ToString();
+            TextBox1.Text = dt.Rows[0]["G_StartJobValue"].ToString();
+            TextBox3.Text = dt.Rows[0]["P_BusinessID"].ToString();
+
+            m_aspnetpage.result = dt.Rows[0]["P_ID"].ToString();
+            m_aspnetpage.tableName = "Personnel";
+            m_aspnetpage.condition = "P_ID";
+            m_aspnetpage.order = "P_ID";
+            m_aspnetpage.Dcondition = "2";
+            m_aspnetpage.Dresult = "2";
+            dt = dp.GetOneModel(m_aspnetpage);
+            TextBox8.Text = dt.Rows[0]["A_Admin_ID"].ToString();
+            TextBox9.Text = dt.Rows[0]["P_Name"].ToString();
+            if (int.Parse(Session["Type"].ToString()) != 1) 
+            {
+                DropDownList1.Enabled = false;
+                TextBox1.Enabled = false;
+                Label7.Text = "注意！确认后不得修改,当前是下班登记";
+            }
+            else
+            {
+                if (int.Parse(Request.QueryString["Type"].ToString()) == 1)
+                {
+                    DropDownList1.Enabled = false;
+                }
+            }
+            Label7.Text = "";
+
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            mp.ID = int.Parse(Request.QueryString["id"].ToString());
+            mp.G_StartJobValue = CommHandler.StringToInt(TextBox1.Text.Trim());
+            mp.G_EndJobValue = CommHandler.StringToInt(TextBox2.Text.Trim());
+            mp.P_BusinessID = TextBox3.Text;
+            if (int.Parse(Session["Type"].ToString()) == 1)
+            {
+                if (int.Parse(Request.QueryString["Type"].ToString()) == 1)
+                {
+                    mp.G_Count = ++count;
+                }
+                else 
+                {
+                    mp.G_Count = count;
+                }
+            }
+            else 
+            {
+                mp.G_Count = ++count;
+            }
+            mp.G_Day = int.Parse(DropDownList1.SelectedValue);
+            mp.G_AllCount = CommHandler.StringToInt(TextBox2.Text.Trim());
+            dp.Update(mp);
+            MessageHelper.AlertRedirect("添加成功", "GroupUse.aspx");
+        }
+
+        protected void TextBox2_TextChanged(object sender, EventArgs e)
+        {
+           
+        }
+    }
+}

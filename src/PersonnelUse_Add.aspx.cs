@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using TalteLix.Model;
+using TalteLix.Components;
+
+namespace TalteLix
+{
+    public partial class PersonnelUse_Add : System.Web.UI.Page
+    {
+        AspNetPager m_aspnetpage = new AspNetPager();
+        PersonnelUseInfo mp = new PersonnelUseInfo();
+        Dal.PersonnelUse dp = new Dal.PersonnelUse();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Session["Type"] != null)
+            {
+                if (!IsPostBack)
+                {
+                    DataBind();
+                }
+            }
+            else
+            {
+                Response.Redirect("default.aspx");
+            }
+        }
+
+
+        public void DataBind()
+        {
+            m_aspnetpage.result = Request.QueryString["id"];
+            m_aspnetpage.tableName = "Personnel";
+            m_aspnetpage.condition = "P_ID";
+            m_aspnetpage.order = "P_ID";
+            m_aspnetpage.Dcondition = "P_Hide";
+            m_aspnetpage.Dresult = "2";
+            DataTable dt = dp.GetOneModel(m_aspnetpage);
+            TextBox8.Text = dt.Rows[0]["A_Admin_ID"].ToString();
+            TextBox9.Text = dt.Rows[0]["P_Name"].ToString();
+            if (int.Parse(Request.QueryString["Type"]) == 1)
+            {
+                Label7.Text = "注意！每天只有2次机会登记,确认后不得修改,当前是上班登记";
+            }
+        }
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            mp.P_ID = int.Parse(Request.QueryString["id"]);
+            mp.S_ServerID = int.Parse(Request.QueryString["S_ServerID"]);
+            mp.P_StartJobValue = CommHandler.StringToInt(TextBox1.Text.Trim());
+            mp.P_EndJobValue =0;
+            mp.P_AllValue = 0;
+            mp.P_TaskValue = CommHandler.StringToInt(TextBox3.Text.Trim());
+            mp.P_Complete = "0";
+            mp.P_Time = DateTime.Now;
+            mp.P_Count = 1;
+            mp.P_Day=int.Parse(DropDownList1.SelectedValue);
+            mp.A_Admin_ID = int.Parse(Request.QueryString["A_Admin_ID"]);
+            dp.Add(mp);
+            MessageHelper.AlertRedirect("添加成功", "PersonnelUse.aspx");
+        }
+    }
+}
