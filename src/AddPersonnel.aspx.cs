@@ -15,7 +15,7 @@ namespace TalteLix
     {
         AspNetPager m_aspnetpage = new AspNetPager();
         TalteLix.Dal.Personnel dp = new TalteLix.Dal.Personnel();
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         TalteLix.Model.PersonnelInfo mp = new TalteLix.Model.PersonnelInfo();
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -30,7 +30,7 @@ namespace TalteLix
         protected DropDownList DropDownList1;
         protected Button Button1;
         protected HiddenField HiddenField1;
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         AdminInfo m_admin = new AdminInfo();
         AspNetPager m_aspnetpage = new AspNetPager();
         protected void Page_Load(object sender, EventArgs e)

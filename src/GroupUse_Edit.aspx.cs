@@ -23,9 +23,9 @@ namespace TalteLix
         protected DropDownList DropDownList1;
         protected Label Label13;
 
-        GroupUse dp = new GroupUse();
+        Dal.GroupUse dp = new Dal.GroupUse();
         AspNetPager ma = new AspNetPager();
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["Type"] != null)

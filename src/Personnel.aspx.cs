@@ -12,7 +12,7 @@ namespace TalteLix
 {
     public partial class Personnel : System.Web.UI.Page
     {
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         TalteLix.Dal.Personnel dp = new TalteLix.Dal.Personnel();
         AspNetPager ma = new AspNetPager();
         static int Count = 0;

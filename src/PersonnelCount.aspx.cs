@@ -37,9 +37,9 @@ namespace TalteLix
         protected Label Label20;
         protected Label Label21;
         protected Label Label22;
-        Produce dp = new Produce();
+        Dal.Produce dp = new Dal.Produce();
         AspNetPager m_aspnetpage = new AspNetPager();
-        PersonnelUse dpu = new PersonnelUse();
+        Dal.PersonnelUse dpu = new Dal.PersonnelUse();
         static int AllStartJob, AllEndJob, AllTaskValue, ALLProduceValue, Count;       //开始值,结束值,任务加成
         static float ALLDay;                                                           //天数
         protected void Page_Load(object sender, EventArgs e)

@@ -22,9 +22,9 @@ namespace TalteLix
         protected Label Label1;
         protected DropDownList DropDownList1;
 
-        Produce dp = new Produce();
+        Dal.Produce dp = new Dal.Produce();
         AspNetPager ma = new AspNetPager();
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["Type"] != null)

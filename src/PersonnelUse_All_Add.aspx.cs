@@ -26,7 +26,7 @@ namespace TalteLix
         protected Button Button1;
         protected Label Label2;
         AspNetPager ma = new AspNetPager();
-        PersonnelUse dp = new PersonnelUse();
+        Dal.PersonnelUse dp = new Dal.PersonnelUse();
         PersonnelUseInfo mp = new PersonnelUseInfo();
 		protected void Page_Load(object sender, EventArgs e)
 		{

@@ -15,7 +15,7 @@ namespace TalteLix
     {
         Dal.Produce dp = new Dal.Produce();
         AspNetPager ma = new AspNetPager();
-        Admin da = new Admin();
+        Dal.Admin da = new Dal.Admin();
         static int Count = 0;
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -35,9 +35,9 @@ namespace TalteLix
 
         AspNetPager m_aspnetpage = new AspNetPager();
         GroupUseInfo mp = new GroupUseInfo();
-        GroupUse dp = new GroupUse();     
+        Dal.GroupUse dp = new Dal.GroupUse();     
         SellInfo ms = new SellInfo();
-        Sell ds = new Sell();
+        Dal.Sell ds = new Dal.Sell();
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -38,7 +38,7 @@ namespace TalteLix
         protected DropDownList DropDownList5;
         protected Button Button1;
         AspNetPager ma = new AspNetPager();
-        Sell ds = new Sell();
+        Dal.Sell ds = new Dal.Sell();
         SellInfo ms = new SellInfo();
 		protected void Page_Load(object sender, EventArgs e)
 		{

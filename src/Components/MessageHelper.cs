@@ -98,7 +98,7 @@ namespace TalteLix.Components
 
         public static void RegisterClientScript(string str)
         {
-            Page page = (Page)HttpContext.Current.Handler;
+            System.Web.UI.Page page = (System.Web.UI.Page)HttpContext.Current.Handler;
             if (page != null)
             {
                 page.ClientScript.RegisterClientScriptBlock(page.GetType(), Guid.NewGuid().ToString(), str);

@@ -6,7 +6,7 @@ namespace TalteLix.Dal
     /// <summary>
     /// 数据访问类:Admin
     /// </summary>
-    public class Admin
+    public partial class Admin
     {
         #region 构造
 

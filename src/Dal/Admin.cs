@@ -46,22 +46,6 @@ namespace TalteLix.Dal
             }
         }
         #endregion
-        public DataTable GetOneModel(AspNetPager ma)
-        {
-            string procName = "AllGetOneModel";
-            object[] param = new object[] { 0, 
-                   ma.tableName,ma.condition,ma.result,ma.order,ma.Dcondition,ma.Dresult      };
-            return SqlDB.GetDataTable(procName, param);
-        }
-        #region//修改
-        public void Update(AdminInfo ma)
-        {
-            string procName = "Admin_Update";
-            object[] param = new object[] { 0, 
-            ma.A_Admin_Name,ma.A_Login_ID,ma.A_Login_Password,ma.A_Type,ma.A_Phone,ma.A_CardID,ma.A_Address,ma.A_Admin_ID      };
-            SqlDB.ExecuteNonQuery(procName, param);
-        }
-        #endregion
 
     }
 }

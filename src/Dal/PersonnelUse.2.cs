@@ -9,7 +9,7 @@ using TalteLix.Components;
 
 namespace TalteLix.Dal
 {
-    public class PersonnelUse
+    public partial class PersonnelUse
     {
         public DataTable GetCount(AspNetPager ma)
         {

@@ -7,7 +7,7 @@ using TalteLix.Components;
 
 namespace TalteLix.Dal
 {
-    public class Produce
+    public partial class Produce
     {
          public DataTable GetCount(AspNetPager ma)
         {

@@ -6,7 +6,7 @@ using TalteLix.Model;
 
 namespace TalteLix.Dal
 {
-    public class Sell
+    public partial class Sell
     {
         #region 构造
         public Sell()

@@ -19,8 +19,14 @@ namespace TalteLix.Model
 
         private string _P_ID;
         private string _A_Admin_ID;
+        private int _SP;
 
         #region
+        public int SP
+        {
+            get { return _SP; }
+            set { _SP = value; }
+        }
         public string A_Admin_ID
         {
             get { return _A_Admin_ID; }

@@ -2,10 +2,8 @@ using System;
 
 namespace TalteLix.Model
 {
-    public class ProduceInfo
+    public partial class ProduceInfo
     {
-        private int _id;
-        private int? _p_id;
         private int? _s_id;
         private string _s_phone;
         private decimal? _s_orderprice;
@@ -21,26 +19,8 @@ namespace TalteLix.Model
         private int? _s_income;
         private DateTime? _s_time2;
         private int? _s_spend;
-        private int? _a_admin_id;
-        private DateTime? _p_time;
-        private int _P_hide;
         private int _s_reconciliation;
         private int _s_Discount;
-        public int P_Hide
-        {
-            get { return _P_hide; }
-            set { _P_hide = value; }
-        }
-        public int ID
-        {
-            set { _id = value; }
-            get { return _id; }
-        }
-        public int? P_ID
-        {
-            set { _p_id = value; }
-            get { return _p_id; }
-        }
         public int? S_ID
         {
             set { _s_id = value; }
@@ -115,16 +95,6 @@ namespace TalteLix.Model
         {
             set { _s_spend = value; }
             get { return _s_spend; }
-        }
-        public int? A_Admin_ID
-        {
-            set { _a_admin_id = value; }
-            get { return _a_admin_id; }
-        }
-        public DateTime? P_Time
-        {
-            set { _p_time = value; }
-            get { return _p_time; }
         }
         public int S_Reconciliation
         {

@@ -5,7 +5,7 @@ namespace TalteLix.Model
     /// <summary>
     /// ProduceInfo 的摘要说明
     /// </summary>
-    public class ProduceInfo
+    public partial class ProduceInfo
     {
         public ProduceInfo()
         {
