@@ -47,10 +47,11 @@ namespace TalteLix.Tests
         public Browser Click(string button) => Post(new() { [button] = "x" });
 
         // the postback a LinkButton, AutoPostBack list or pager link makes, found by the text it shows
-        public Browser Link(string text)
+        // (the first one after the text `after`, where given: a row of a list)
+        public Browser Link(string text, string after = null)
         {
-            var m = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "<");
-            if (!m.Success) m = Regex.Match(Html, "__doPostBack\\('([^']*)','([^']*)'\\)\"[^>]*>" + Regex.Escape(text) + "<");
+            var html = after == null ? Html : Html.Substring(Html.IndexOf(after));
+            var m = Regex.Match(WebUtility.HtmlDecode(html), "__doPostBack\\('([^']*)','([^']*)'\\)\"[^>]*>" + Regex.Escape(text) + "<");
             Assert.True(m.Success, "no link " + text);
             return Post(new(), m.Groups[1].Value, m.Groups[2].Value);
         }
@@ -89,6 +90,9 @@ namespace TalteLix.Tests
         }
 
         public string Field(string name) => Fields()[name];
+
+        // the page's text without tags, white space folded
+        public string Text => Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(Html, "<[^>]+>", " ")), "\\s+", " ");
 
         public List<string> Alerts() => Regex.Matches(Html, "alert\\('([^']*)'\\)").Select(m => m.Groups[1].Value).ToList();
 
