@@ -32,6 +32,7 @@ namespace TalteLix
                     {
                         DropDownList1.Visible = false;
                         Label1.Visible = false;
+                        DropDownListData();
                         DataBind();
                     }
                 }

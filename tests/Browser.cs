@@ -124,5 +124,23 @@ namespace TalteLix.Tests
             Scalar("CALL Admin_ADD(@0, 'pw', @1, @2, '', '', '', NOW(), 2)", login, name ?? login, type);
             return Scalar("SELECT A_Admin_ID FROM Admin WHERE A_Login_ID = @0", login).ToString();
         }
+
+        public static string AddPersonnel(string leader, string name)
+        {
+            Scalar("CALL Personnel_ADD(@0, '139', '地址', '2026-01-01', @1, NOW(), @2, 2)", name, leader, "N" + name);
+            return Scalar("SELECT MAX(P_ID) FROM Personnel").ToString();
+        }
+
+        public static string AddServer(string name)
+        {
+            Scalar("CALL Server_ADD(@0)", name);
+            return Scalar("SELECT MAX(S_ID) FROM Server").ToString();
+        }
+
+        public static string AddProduce(string personnel, string server, string leader, string business)
+        {
+            Scalar("CALL Produce_Add(@0, @1, '技能', '坐骑', 100, 5, '职业', NOW(), @2, '60', @3, 2)", personnel, server, business, leader);
+            return Scalar("SELECT MAX(ID) FROM Produce").ToString();
+        }
     }
 }
