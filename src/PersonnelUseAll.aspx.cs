@@ -45,8 +45,12 @@ namespace TalteLix
         }
         public void GetCount()
         {
-            m_aspnetpage.tableName = "PersonnelUseAll";
+            m_aspnetpage.tableName = "PersonnelUse";
             m_aspnetpage.decide = true;
+            m_aspnetpage.condition = "A_Admin_ID";
+            m_aspnetpage.result = DropDownList1.SelectedValue;
+            m_aspnetpage.Dcondition = "1";
+            m_aspnetpage.Dresult = "1";
             AspNetPager1.RecordCount = int.Parse(dp.GetCount(m_aspnetpage).Rows[0][0].ToString());
         }
 
@@ -54,6 +58,7 @@ namespace TalteLix
         {
             m_aspnetpage.startIndex = AspNetPager1.StartRecordIndex;
             m_aspnetpage.endIndex = AspNetPager1.EndRecordIndex;
+            m_aspnetpage.result = DropDownList1.SelectedValue;
             DataList1.DataSource = dp.GetModel(m_aspnetpage);
             DataList1.DataBind();
         }

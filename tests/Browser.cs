@@ -142,5 +142,15 @@ namespace TalteLix.Tests
             Scalar("CALL Produce_Add(@0, @1, '技能', '坐骑', 100, 5, '职业', NOW(), @2, '60', @3, 2)", personnel, server, business, leader);
             return Scalar("SELECT MAX(ID) FROM Produce").ToString();
         }
+
+        // a leader with one employee, one server and one account: (login, leader id, employee id, server id, account id)
+        public static (string login, string leader, string personnel, string server, string produce) Team(string prefix)
+        {
+            var login = Unique(prefix);
+            var leader = AddAdmin(login, 3);
+            var personnel = AddPersonnel(leader, login + "员");
+            var server = AddServer(login + "服");
+            return (login, leader, personnel, server, AddProduce(personnel, server, leader, login + "号"));
+        }
     }
 }
