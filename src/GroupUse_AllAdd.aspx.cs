@@ -68,8 +68,8 @@ namespace TalteLix
                 ma.result = Session["A_LoginID"].ToString();
             }
             ma.order = "ID";
-            ma.Dcondition = "1";
-            ma.Dresult = "1";
+            ma.Dcondition = "P_Hide";
+            ma.Dresult = "2";
             DataTable dt = dg.GetOneModel(ma);
             GridView1.DataSource = dt.DefaultView;
             GridView1.DataBind();

@@ -133,7 +133,7 @@ namespace TalteLix
                     dp.Update(mp);
                 }
             }
-            MessageHelper.AlertRedirect("添加成功", "PersonnelUse.aspx");
+            MessageHelper.AlertRedirect("添加成功", "GroupUse.aspx");
         }
 
         protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
