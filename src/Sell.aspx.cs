@@ -161,6 +161,10 @@ namespace TalteLix
                 {
                     lblST.Text = "拍卖";
                 }
+                else if (int.Parse(lblST.Text) == 4)
+                {
+                    lblST.Text = "COD";
+                }
                 //状态
                 Label lblSZ = (Label)e.Item.FindControl("Label2");
                 if (int.Parse(lblSZ.Text) == 1)
