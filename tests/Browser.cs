@@ -44,8 +44,6 @@ namespace TalteLix.Tests
             return this;
         }
 
-        public Browser Click(string button) => Post(new() { [button] = "x" });
-
         // the postback a LinkButton, AutoPostBack list or pager link makes, found by the text it shows
         // (the first one after the text `after`, where given: a row of a list)
         public Browser Link(string text, string after = null)
