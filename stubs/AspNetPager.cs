@@ -13,7 +13,7 @@ namespace Wuqi.Webdiyer
         public int RecordCount
         {
             get { return (int)(ViewState["RecordCount"] ?? 0); }
-            set { ViewState["RecordCount"] = value; }
+            set { ViewState["RecordCount"] = value; CurrentPageIndex = Math.Max(1, Math.Min(CurrentPageIndex, (value + PageSize - 1) / PageSize)); }
         }
 
         public int PageSize

@@ -23,6 +23,19 @@ namespace TalteLix.Tests
         }
 
         [Fact]
+        public void AdminOnPageTwoChoosesALeaderWithFewerEmployeesAndSeesThem()
+        {
+            var many = Db.AddAdmin(Db.Unique("many"), 3);
+            var few = Db.Unique("few");
+            var fewId = Db.AddAdmin(few, 3);
+            for (int i = 1; i <= 11; i++) Db.AddPersonnel(many, few + "多" + i);
+            Db.AddPersonnel(fewId, few + "员");
+            var b = Browser.As("admin", "admin").Get("Personnel.aspx").Select("DropDownList1", many).Link("2").Select("DropDownList1", fewId);
+            Assert.Contains("共1条", b.Text);
+            Assert.Contains(few + "员 | 139", b.Text);
+        }
+
+        [Fact]
         public void LeaderSeesOwnEmployeesAndMayNotDelete()
         {
             var mine = Db.Unique("mine");
