@@ -16,7 +16,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "')");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "')");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
         }
@@ -25,7 +25,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("history.back();");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
@@ -35,7 +35,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("this.window.close();");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
@@ -45,7 +45,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("dialogArguments.location.href = '" + theUrl + "';");
             builder.Append("this.window.close();");
             builder.Append("</script>");
@@ -56,7 +56,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("top.window.close();");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
@@ -66,7 +66,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("" + strObjName + ".focus();");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
@@ -76,7 +76,7 @@ namespace TalteLix.Components
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("<script language='javascript'>");
-            builder.Append("alert('" + msg + "');");
+            builder.Append("alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');");
             builder.Append("location.href='" + url + "'");
             builder.Append("</script>");
             RegisterClientScript(builder.ToString());
@@ -98,7 +98,7 @@ namespace TalteLix.Components
 
         public static void RegisterClientScript(string str)
         {
-            System.Web.UI.Page page = (System.Web.UI.Page)HttpContext.Current.Handler;
+            System.Web.UI.Page page = HttpContext.Current.Handler as System.Web.UI.Page;
             if (page != null)
             {
                 page.ClientScript.RegisterClientScriptBlock(page.GetType(), Guid.NewGuid().ToString(), str);

@@ -277,8 +277,16 @@ namespace TalteLix.Components
                 }
             }
             conn.Open();
-            SqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return sdr;
+            try
+            {
+                SqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return sdr;
+            }
+            catch
+            {
+                conn.Dispose();
+                throw;
+            }
 
         }
         //Execute A Stored Procedure to SqlDataReader
@@ -289,8 +297,16 @@ namespace TalteLix.Components
             SqlCommand cmd = new SqlCommand(storedProcName, conn);
             cmd.CommandType = _CommandTye;
             conn.Open();
-            SqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            return sdr;
+            try
+            {
+                SqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return sdr;
+            }
+            catch
+            {
+                conn.Dispose();
+                throw;
+            }
         }
 
         //Load Stored Procedure Parameters
@@ -348,8 +364,7 @@ namespace TalteLix.Components
             }
             if (commandParameters.Length != parameterValues.Length)
             {
-                reValue = false;
-                return reValue;
+                throw new ArgumentException("存储过程参数个数不匹配");
             }
 
             int i = 0;
