@@ -31,7 +31,7 @@ namespace TalteLix
         AspNetPager m_aspnetpage = new AspNetPager();
         GroupUseInfo mp = new GroupUseInfo();
         Dal.GroupUse dp = new Dal.GroupUse();
-        static int count = 0;
+        int count { get { return ViewState["count"] == null ? 0 : (int)ViewState["count"]; } set { ViewState["count"] = value; } }
         public void DataBind()
         {
             m_aspnetpage.result = Request.QueryString["id"];
@@ -63,12 +63,12 @@ namespace TalteLix
             }
             else
             {
+                Label7.Text = "";
                 if (int.Parse(Request.QueryString["Type"].ToString()) == 1)
                 {
                     DropDownList1.Enabled = false;
                 }
             }
-            Label7.Text = "";
 
         }
 

@@ -14,7 +14,7 @@ namespace TalteLix
         private Dal.Produce dp = new Dal.Produce();
         private Model.AspNetPager ma = new Model.AspNetPager();
         private Dal.Admin da = new Dal.Admin();
-        private static int Count = 0;
+        private int Count { get { return Session["GroupUseGet_Count"] == null ? 0 : (int)Session["GroupUseGet_Count"]; } set { Session["GroupUseGet_Count"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -15,9 +15,16 @@ namespace TalteLix
         TalteLix.Dal.GroupUse dp = new TalteLix.Dal.GroupUse();
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["Type"] != null)
             {
-                DataBind();
+                if (!IsPostBack)
+                {
+                    DataBind();
+                }
+            }
+            else
+            {
+                Response.Redirect("default.aspx");
             }
         }
         public void DataBind()

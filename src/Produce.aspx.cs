@@ -16,7 +16,7 @@ namespace TalteLix
         Dal.Produce dp = new Dal.Produce();
         AspNetPager ma = new AspNetPager();
         Dal.Admin da = new Dal.Admin();
-        static int Count = 0;
+        int Count { get { return Session["Produce_Count"] == null ? 0 : (int)Session["Produce_Count"]; } set { Session["Produce_Count"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["Type"] != null)

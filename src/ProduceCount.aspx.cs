@@ -19,6 +19,10 @@ namespace TalteLix
         protected void Page_Load(object sender, EventArgs e)
         {
             Count = 0;
+            if (Session["Type"] == null || int.Parse(Session["Type"].ToString()) == 3)
+            {
+                Response.Redirect("default.aspx");
+            }
             if (!IsPostBack)
             {
                 DropDownList();

@@ -9,7 +9,7 @@ namespace TalteLix
 {
     public partial class Sell : System.Web.UI.Page
     {
-        private static int Count = 0;
+        private int Count { get { return Session["Sell_Count"] == null ? 0 : (int)Session["Sell_Count"]; } set { Session["Sell_Count"] = value; } }
         private Model.AspNetPager ma = new Model.AspNetPager();
         private Model.SellInfo ms = new Model.SellInfo();
         private Dal.Sell ds = new Dal.Sell();

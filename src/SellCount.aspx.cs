@@ -15,16 +15,20 @@ namespace TalteLix
          AspNetPager m_aspnetpage = new AspNetPager();
         Dal.Produce dp = new Dal.Produce();
         Dal.Sell dpu = new Dal.Sell();
-        static float AllCount;
-        static float AllPrice;
-        static float P_SPrice;
-        static int Count;
+        float AllCount;
+        float AllPrice;
+        float P_SPrice;
+        int Count;
         protected void Page_Load(object sender, EventArgs e)
         {
             AllCount = 0;
             AllPrice = 0;
             P_SPrice = 0;
             Count = 0;
+            if (Session["Type"] == null || int.Parse(Session["Type"].ToString()) == 3)
+            {
+                Response.Redirect("default.aspx");
+            }
             if (!IsPostBack)
             {
 

@@ -59,11 +59,11 @@ namespace TalteLix
          * ***********************返回值:没有返回值******************/
         protected void Button1_Click(object sender, EventArgs e)
         {
-            if (int.Parse(Session["Type"].ToString()) == 1)
+            if (Session["Type"] != null && int.Parse(Session["Type"].ToString()) == 1)
             {
                 ms.S_ID = int.Parse(Request.QueryString["id"]);
                 ms.P_BusinessID = TextBox2.Text.Trim();
-                ms.S_Count = int.Parse(TextBox3.Text.Trim());
+                ms.S_Count = Components.CommHandler.StringToInt(TextBox3.Text.Trim());
                 ms.S_CliectID = TextBox4.Text.Trim();
                 ms.S_Price = float.Parse(TextBox5.Text.Trim());
                 ms.S_CliectName = TextBox6.Text.Trim();

@@ -33,6 +33,13 @@ namespace TalteLix.Tests
             return this;
         }
 
+        // a request in the same session whose answer is not read, as from another tab
+        public Browser Visit(string path)
+        {
+            http.GetAsync(Site + path).Result.Dispose();
+            return this;
+        }
+
         public Browser Post(Dictionary<string, string> values, string target = "", string argument = "")
         {
             var form = Fields();

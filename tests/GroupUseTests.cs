@@ -15,20 +15,28 @@ namespace TalteLix.Tests
         [Fact]
         public void GetLinksEachAccountAndAddRegistersWithItsBusinessId()
         {
+            Db.AddAdmin(Db.Unique("gfirst"), 3);
             var t = Db.Team("gget");
             var b = Browser.As(t.login).Get("GroupUseGet.aspx");
             var link = WebUtility.HtmlDecode(Regex.Match(b.Html, "href='(GroupUse_Add[^']*)'").Groups[1].Value);
             Assert.Equal($"GroupUse_Add.aspx?id={t.personnel}&Produce_ID={t.produce}&S_ServerID={t.server}&A_Admin_ID={t.leader}&Type=1", link);
+            Assert.EndsWith("default.aspx", new Browser().Get(link).Url);
             b.Get(link);
             Assert.Equal(t.login + "号", b.Field("TextBox3"));
             b.Post(new() { ["TextBox1"] = "300", ["DropDownList1"] = "2", ["Button1"] = "确认" });
             Assert.Equal("添加成功", b.Alert());
             Assert.Equal("300|0|1|2|" + t.login + "号", Db.Scalar("SELECT CONCAT_WS('|', G_StartJobValue, G_EndJobValue, G_Count, G_Day, P_BusinessID) FROM GroupUse WHERE A_Admin_ID = @0 AND P_ID = @1", t.leader, t.personnel));
+
+            // an administrator's choice of leader does not carry over to another administrator's page
+            Browser.As("admin", "admin").Get("GroupUseGet.aspx").Select("DropDownList1", t.leader);
+            var other = Browser.As("admin", "admin").Get("GroupUseGet.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
         }
 
         [Fact]
         public void ListShowsNamesAndEndedRowsLoseTheirEndLink()
         {
+            Db.AddAdmin(Db.Unique("gfirst"), 3);
             var t = Db.Team("glist");
             AddGroupUse(t, 10, 40, 2, 2);
             var open = AddGroupUse(t, 20, 0, 1, 1);
@@ -37,6 +45,8 @@ namespace TalteLix.Tests
             Assert.Contains("| 20 | 0 | " + t.login + "号 | 早班 |", b.Text);
             Assert.Single(Regex.Matches(b.Html, ">下班登记<"));
             Assert.Single(Regex.Matches(b.Html, "alt=\"进行中\""));
+            var other = Browser.As("admin", "admin").Get("GroupUse.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
             b.Link("下班登记");
             Assert.EndsWith("GroupUse_Edit.aspx?id=" + open + "&Type=1", b.Url);
         }
@@ -65,6 +75,8 @@ namespace TalteLix.Tests
             var id = AddGroupUse(t, 30, 0, 1, 1);
             var b = Browser.As(t.login).Get("GroupUse_Edit.aspx?id=" + id + "&Type=1");
             Assert.Equal("30", b.Field("TextBox1"));
+            // another registration opened meanwhile does not change the count this one saves
+            Browser.As(t.login).Get("GroupUse_Edit.aspx?id=" + AddGroupUse(t, 1, 2, 2, 1) + "&Type=1");
             b.Post(new() { ["TextBox2"] = "90", ["Button1"] = "确认" });
             Assert.Equal("添加成功", b.Alert());
             Assert.Equal("2|90|90", Db.Scalar("SELECT CONCAT_WS('|', G_Count, G_EndJobValue, G_AllCount) FROM GroupUse WHERE ID = @0", id));

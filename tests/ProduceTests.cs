@@ -7,6 +7,7 @@ namespace TalteLix.Tests
         [Fact]
         public void ListShowsNamesOfTheChosenLeaderAndDeleteHides()
         {
+            Db.AddAdmin(Db.Unique("first"), 3);
             var leader = Db.Unique("lead");
             var id = Db.AddAdmin(leader, 3);
             var server = Db.Unique("srv");
@@ -16,6 +17,10 @@ namespace TalteLix.Tests
             b.Link("删除", "BIZ1");
             Assert.Equal("删除成功", b.Alert());
             Assert.Equal(1, Db.Scalar("SELECT P_Hide FROM Produce WHERE ID = @0", produce));
+
+            // another administrator's page starts at the first leader, not at this one's choice
+            var other = Browser.As("admin", "admin").Get("Produce.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
 
             var mine = Db.AddAdmin(Db.Unique("mine"), 3);
             Db.AddProduce(Db.AddPersonnel(mine, "x"), Db.AddServer("s"), mine, "MINE");

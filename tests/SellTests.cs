@@ -36,6 +36,7 @@ namespace TalteLix.Tests
         [Fact]
         public void ListShowsTheChosenLeadersSalesAsTextAndAllOfThem()
         {
+            Db.AddAdmin(Db.Unique("sfirst"), 3);
             var t = Db.Team("slist");
             for (int i = 0; i < 9; i++) AddSell(t, 1, 1, 3, 3, 1, "'2026-01-04 10:00'");
             AddSell(t, 4, 10, 1, 2, 1, "'2026-01-05 10:00'");
@@ -50,6 +51,10 @@ namespace TalteLix.Tests
             b.Link("2");
             Assert.Contains("共11条", b.Text);
             Assert.DoesNotContain("邮寄", b.Text);
+
+            // another user's page starts at the first leader, not at this user's choice
+            var other = SalesAdmin().Get("Sell.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
 
             b.Select("DropDownList1", "10000");
             Assert.Contains("共" + Db.Scalar("SELECT COUNT(*) FROM Sell") + "条", b.Text);
@@ -86,6 +91,11 @@ namespace TalteLix.Tests
             b.Post(new() { ["TextBox3"] = "6", ["TextBox7"] = "2026-02-04 09:00", ["DropDownList2"] = "1", ["DropDownList3"] = other.server, ["DropDownList5"] = other.leader, ["Button1"] = "保存" });
             Assert.Equal("修改成功", b.Alert());
             Assert.Equal("6|1|" + other.server + "|" + other.leader + "|2026-02-04 09:00:00", Db.Scalar("SELECT CONCAT_WS('|', S_Count, S_State, S_ServerID, A_Admin_ID, S_Time) FROM Sell WHERE S_ID = @0", id));
+
+            // saved again after logging out in another tab: nothing is saved and the page does not fail
+            b.Get("Sell_Edit.aspx?id=" + id).Visit("Out.aspx").Post(new() { ["TextBox3"] = "7", ["Button1"] = "保存" });
+            Assert.Equal("7", b.Field("TextBox3"));
+            Assert.Equal(6, Db.Scalar("SELECT S_Count FROM Sell WHERE S_ID = @0", id));
         }
 
         static Browser Count(string page, string leader, string personnel, string day, string from, string to)
@@ -108,6 +118,9 @@ namespace TalteLix.Tests
             Assert.Contains("数量合计: 6 平均数量: 3 金额合计: 20 平均金额: 10 平均单价: 3.75 笔数: 2", b.Text);
             b = Count("SellCount.aspx", t.leader, "0", "0", "2026-06-01", "2026-06-04");
             Assert.Contains("笔数: 4", b.Text);
+
+            Assert.EndsWith("default.aspx", new Browser().Get("SellCount.aspx").Url);
+            Assert.EndsWith("default.aspx", Browser.As(t.login).Get("SellCount.aspx").Url);
         }
 
         [Fact]
@@ -121,6 +134,9 @@ namespace TalteLix.Tests
             Assert.Contains("| N" + t.login + "员 | " + t.login + "服 | 3 | 1.5 | 4.5 | 点买", b.Text);
             Assert.Contains("| 2 | 7 | 14 | COD", b.Text);
             Assert.Equal(2, Regex.Matches(b.Text, t.login + "服").Count);
+
+            Assert.EndsWith("default.aspx", new Browser().Get("ProduceCount.aspx").Url);
+            Assert.EndsWith("default.aspx", Browser.As(t.login).Get("ProduceCount.aspx").Url);
         }
     }
 }
