@@ -61,7 +61,7 @@ namespace TalteLix
             DataTable dt = da.GetOneModel(m_aspnetpage);
             TextBox1.Text = dt.Rows[0]["A_Login_ID"].ToString();
             TextBox2.Text = dt.Rows[0]["A_Admin_Name"].ToString();
-            HiddenField1.Value = dt.Rows[0]["A_Login_Password"].ToString();
+            Session["A_Login_Password"] = dt.Rows[0]["A_Login_Password"].ToString();
             TextBox5.Text = dt.Rows[0]["A_Phone"].ToString();
             TextBox6.Text = dt.Rows[0]["A_Address"].ToString();
             TextBox7.Text = dt.Rows[0]["A_CardID"].ToString();
@@ -81,11 +81,11 @@ namespace TalteLix
                 m_admin.A_Admin_ID = int.Parse(Session["A_LoginID"].ToString());
                 m_admin.A_Login_ID = TextBox1.Text.Trim();
                 m_admin.A_Admin_Name = TextBox2.Text.Trim();
-                m_admin.A_Login_Password = HiddenField1.Value;
+                m_admin.A_Login_Password = HiddenField1.Value != "" ? HiddenField1.Value : Session["A_Login_Password"].ToString();
                 m_admin.A_Phone = TextBox5.Text.Trim();
                 m_admin.A_Address = TextBox6.Text.Trim();
                 m_admin.A_CardID = TextBox7.Text.Trim();
-                m_admin.A_Type = int.Parse(DropDownList1.SelectedValue.ToString());
+                m_admin.A_Type = int.Parse(Session["Type"].ToString()) == 1 ? int.Parse(DropDownList1.SelectedValue.ToString()) : int.Parse(Session["Type"].ToString());
                 da.Update(m_admin);
                 MessageHelper.AlertRedirect("修改成功","admin_Update.aspx");
             }

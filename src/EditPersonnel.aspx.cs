@@ -19,7 +19,7 @@ namespace TalteLix
         TalteLix.Model.PersonnelInfo mp = new TalteLix.Model.PersonnelInfo();
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Session["Type"] == null)
             {
                 if (Session["Type"] != null)
                 {

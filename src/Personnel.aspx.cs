@@ -15,10 +15,10 @@ namespace TalteLix
         Dal.Admin da = new Dal.Admin();
         TalteLix.Dal.Personnel dp = new TalteLix.Dal.Personnel();
         AspNetPager ma = new AspNetPager();
-        static int Count = 0;
+        int Count { get { return Session["Personnel_Count"] == null ? 0 : (int)Session["Personnel_Count"]; } set { Session["Personnel_Count"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Session["Type"] == null)
             {
                 if (Session["Type"] != null)
                 {

@@ -40,8 +40,8 @@ namespace TalteLix
         Dal.Produce dp = new Dal.Produce();
         AspNetPager m_aspnetpage = new AspNetPager();
         Dal.PersonnelUse dpu = new Dal.PersonnelUse();
-        static int AllStartJob, AllEndJob, AllTaskValue, ALLProduceValue, Count;       //开始值,结束值,任务加成
-        static float ALLDay;                                                           //天数
+        int AllStartJob, AllEndJob, AllTaskValue, ALLProduceValue, Count;       //开始值,结束值,任务加成
+        float ALLDay;                                                           //天数
         protected void Page_Load(object sender, EventArgs e)
         {
             AllStartJob = 0;
@@ -50,6 +50,10 @@ namespace TalteLix
             ALLProduceValue = 0;
             ALLDay = 0;
             Count = 0;
+            if (Session["Type"] == null || int.Parse(Session["Type"].ToString()) == 3)
+            {
+                Response.Redirect("default.aspx");
+            }
             if (!IsPostBack)
             {
                 DropDownList();

@@ -14,7 +14,7 @@ namespace TalteLix
         private Dal.PersonnelUse dp = new Dal.PersonnelUse();
         private Model.AspNetPager ma = new Model.AspNetPager();
         private Dal.Admin da = new Dal.Admin();
-        private static int Count = 0;
+        private int Count { get { return Session["PersonnelUse_Count"] == null ? 0 : (int)Session["PersonnelUse_Count"]; } set { Session["PersonnelUse_Count"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -68,7 +68,7 @@ namespace TalteLix
             this.DropDownList1.DataBind();
         }
 
-        static int Count = 0;//静态变量用于模块的刷新功能
+        int Count { get { return Session["PersonnelUseGet_Count"] == null ? 0 : (int)Session["PersonnelUseGet_Count"]; } set { Session["PersonnelUseGet_Count"] = value; } }//会话变量用于模块的刷新功能
 
         public void GetCount()
         {

@@ -31,7 +31,7 @@ namespace TalteLix
         AspNetPager m_aspnetpage = new AspNetPager();
         PersonnelUseInfo mp = new PersonnelUseInfo();
         Dal.PersonnelUse dp = new Dal.PersonnelUse();
-        static  int count = 0;
+        int count { get { return ViewState["count"] == null ? 0 : (int)ViewState["count"]; } set { ViewState["count"] = value; } }
         public void DataBind()
         {
             m_aspnetpage.result = Request.QueryString["id"];
@@ -64,12 +64,12 @@ namespace TalteLix
             }
             else 
             {
+                Label7.Text = "";
                 if (int.Parse(Request.QueryString["Type"].ToString()) == 1)
                 {
                     DropDownList1.Enabled = false;
                 }
             }
-            Label7.Text = "";
         }
 
         protected void Button1_Click(object sender, EventArgs e)

@@ -77,12 +77,15 @@ namespace TalteLix.Tests
             Db.AddAdmin(login, 3);
             var b = Browser.As(login).Get("Admin_Update.aspx");
             Assert.Equal(login, b.Field("TextBox2"));
+            Assert.Equal("", b.Field("HiddenField1"));
 
             b.Post(new() { ["TextBox3"] = "a", ["TextBox4"] = "b", ["Button1"] = "保存" });
             Assert.Equal("输入的密码不一致", b.Alert());
 
-            b.Get("Admin_Update.aspx").Post(new() { ["TextBox2"] = "组长甲", ["Button1"] = "保存" });
+            // a group leader cannot make himself a system administrator
+            b.Get("Admin_Update.aspx").Post(new() { ["TextBox2"] = "组长甲", ["DropDownList1"] = "1", ["Button1"] = "保存" });
             Assert.Equal("修改成功", b.Alert());
+            Assert.Equal(3, Db.Scalar("SELECT A_Type FROM Admin WHERE A_Login_ID = @0", login));
             Assert.Contains("组长甲", Browser.As(login, "pw").Get("Top.aspx").Text);
 
             b.Get("Admin_Update.aspx").Post(new() { ["TextBox3"] = "new", ["TextBox4"] = "new", ["Button1"] = "保存" });

@@ -7,6 +7,7 @@ namespace TalteLix.Tests
         [Fact]
         public void AdminListsTheChosenLeadersEmployeesPagesAndDeleteHides()
         {
+            Db.AddAdmin(Db.Unique("first"), 3);
             var leader = Db.Unique("lead");
             var id = Db.AddAdmin(leader, 3);
             for (int i = 1; i <= 11; i++) Db.AddPersonnel(id, leader + "员" + i);
@@ -14,6 +15,9 @@ namespace TalteLix.Tests
             Assert.Contains("共11条", b.Text);
             Assert.Contains(leader + "员1 | 139 | 地址 | 2026-01-01 | " + leader + " |", b.Text);
             Assert.DoesNotContain(leader + "员11", b.Text);
+            // another administrator's page starts at the first leader, not at this one's choice
+            var other = Browser.As("admin", "admin").Get("Personnel.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
             b.Link("2");
             Assert.Contains(leader + "员11", b.Text);
             b.Link("删除", leader + "员11");

@@ -15,7 +15,11 @@ namespace TalteLix.Tests
         [Fact]
         public void GetListsAccountsWithTheirStartLinkAndAddRegistersTheStart()
         {
+            Db.AddAdmin(Db.Unique("first"), 3);
             var t = Db.Team("get");
+            Browser.As("admin", "admin").Get("PersonnelUseGet.aspx").Select("DropDownList1", t.leader);
+            var other = Browser.As("admin", "admin").Get("PersonnelUseGet.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
             var b = Browser.As(t.login).Get("PersonnelUseGet.aspx");
             Assert.Contains("N" + t.login + "员 | " + t.login + "员 | " + t.login + "服 | " + t.login + "号", b.Text);
             var link = WebUtility.HtmlDecode(Regex.Match(b.Html, "href='(PersonnelUse_Add[^']*)'").Groups[1].Value);
@@ -31,6 +35,7 @@ namespace TalteLix.Tests
         [Fact]
         public void ListShowsTotalsAndEndedRowsLoseTheirEndLink()
         {
+            Db.AddAdmin(Db.Unique("first"), 3);
             var t = Db.Team("list");
             AddUse(t.personnel, t.server, t.leader, 30, 10, 8, 2, 2);
             var open = AddUse(t.personnel, t.server, t.leader, 12, 0, 4, 1, 1);
@@ -39,6 +44,8 @@ namespace TalteLix.Tests
             Assert.Contains("| 12 | 0 | 12 | 4 | 3 | 早班 |", b.Text);
             Assert.Single(Regex.Matches(b.Html, ">下班登记<"));
             Assert.Single(Regex.Matches(b.Html, "alt=\"进行中\""));
+            var other = Browser.As("admin", "admin").Get("PersonnelUse.aspx");
+            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
             b.Link("下班登记");
             Assert.EndsWith("PersonnelUse_Edit.aspx?id=" + open + "&Type=1", b.Url);
         }
@@ -67,6 +74,8 @@ namespace TalteLix.Tests
             var id = AddUse(t.personnel, t.server, t.leader, 40, 0, 5, 1, 1);
             var b = Browser.As(t.login).Get("PersonnelUse_Edit.aspx?id=" + id + "&Type=1");
             Assert.Equal("40", b.Field("TextBox1"));
+            // another registration opened meanwhile does not change the count this one saves
+            Browser.As(t.login).Get("PersonnelUse_Edit.aspx?id=" + AddUse(t.personnel, t.server, t.leader, 1, 2, 1, 2, 1) + "&Type=1");
             b.Post(new() { ["TextBox2"] = "25", ["Button1"] = "确认" });
             Assert.Equal("添加成功", b.Alert());
             Assert.Equal("2|25|65|1", Db.Scalar("SELECT CONCAT_WS('|', P_Count, P_EndJobValue, P_AllValue, P_Complete) FROM PersonnelUse WHERE ID = @0", id));
@@ -116,6 +125,7 @@ namespace TalteLix.Tests
             b.Post(new() { ["DropDownList2"] = t.personnel, ["DropDownList3"] = "1", ["TextBox5"] = "2026-05-01", ["TextBox1"] = "2026-05-03", ["Button1"] = "统计" });
             // early shift rows of 1 to 3 May: (30+10)/8 = 5 and (20+4)/6 = 4
             Assert.Contains("开始值合计: 50 结束值合计: 14 任务值合计: 14 产值合计: 64 平均产值: 32 平均人产值: 4.5 条数: 2", b.Text);
+            Assert.EndsWith("default.aspx", new Browser().Get("PersonnelCount.aspx").Url);
         }
     }
 }
