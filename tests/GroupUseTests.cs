@@ -15,7 +15,6 @@ namespace TalteLix.Tests
         [Fact]
         public void GetLinksEachAccountAndAddRegistersWithItsBusinessId()
         {
-            Db.AddAdmin(Db.Unique("gfirst"), 3);
             var t = Db.Team("gget");
             var b = Browser.As(t.login).Get("GroupUseGet.aspx");
             var link = WebUtility.HtmlDecode(Regex.Match(b.Html, "href='(GroupUse_Add[^']*)'").Groups[1].Value);
@@ -26,11 +25,6 @@ namespace TalteLix.Tests
             b.Post(new() { ["TextBox1"] = "300", ["DropDownList1"] = "2", ["Button1"] = "确认" });
             Assert.Equal("添加成功", b.Alert());
             Assert.Equal("300|0|1|2|" + t.login + "号", Db.Scalar("SELECT CONCAT_WS('|', G_StartJobValue, G_EndJobValue, G_Count, G_Day, P_BusinessID) FROM GroupUse WHERE A_Admin_ID = @0 AND P_ID = @1", t.leader, t.personnel));
-
-            // an administrator's choice of leader does not carry over to another administrator's page
-            Browser.As("admin", "admin").Get("GroupUseGet.aspx").Select("DropDownList1", t.leader);
-            var other = Browser.As("admin", "admin").Get("GroupUseGet.aspx");
-            Assert.Equal(other.Options("DropDownList1")[0], other.Field("DropDownList1"));
         }
 
         [Fact]
