@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default2.aspx.cs" Inherits="TalteLix._Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="TalteLix._Default" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>TalteLix 登录</title></head>
